@@ -44,8 +44,7 @@ namespace UnityEngine
         public static void Destroy(Object o)
         {
             o.destroyed = true;
-            var go = o as GameObject;
-            if (go != null)
+            if (o is GameObject go)
             {
                 Engine.objects.Remove(go);
                 go.components.ForEach(c => c.destroyed = true);
@@ -197,7 +196,6 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.deltaTime = step * Time.timeScale;
-            clock += Time.deltaTime;
             while (messages.Count > 0)
             {
                 messages.Dequeue()();
@@ -218,6 +216,7 @@ namespace UnityEngine
             behaviours.ForEach(b => Send(b, "Update", null));
             routines.RemoveAll(r => r.owner == null || !r.routine.MoveNext());
             Input.keys.Clear();
+            clock += Time.deltaTime;
         }
 
         /// <summary>Calls the method of that name, private ones too, converting the argument.</summary>
