@@ -43,8 +43,8 @@ public class ItemsShop : MonoBehaviour
             // inspector price.
             items[i].price = 300;
 
-            // If several items have their "<name>selected" key at 1, the last one's material wins.
-            if (PlayerPrefs.GetInt(items[i].name + "selected") == 1)
+            // The item whose index SelectPerson saved as "selected" dresses the character and helmet.
+            if (PlayerPrefs.GetInt("selected") == i)
             {
                 items[0].character.GetComponent<SkinnedMeshRenderer>().material = colorMat[i];
                 toukui.material = colorMat[i];
