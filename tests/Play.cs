@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -19,6 +21,23 @@ public abstract class Play
         }
     }
 
+    /// <summary>Runs the lines and returns what they logged, the Android side's calls among it.</summary>
+    protected static string Log(params string[] lines)
+    {
+        var console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        try
+        {
+            Run(lines);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
     protected static GameObject Find(string name)
     {
         return GameObject.Find(name);
@@ -27,5 +46,10 @@ public abstract class Play
     protected static string Text(string name)
     {
         return Find(name).GetComponent<Text>().text;
+    }
+
+    protected static string Sprite(string name)
+    {
+        return Find(name).GetComponent<Image>().sprite?.name;
     }
 }
