@@ -5,6 +5,12 @@ using Xunit;
 
 public class MatchTests : Play
 {
+    /// <summary>From the splash through the menu into a match of that many enemies.</summary>
+    static void StartMatch(int enemies)
+    {
+        Run("wait 3", "send GameManager loadSmalMap " + enemies, "wait 3.1");
+    }
+
     static float Health()
     {
         return Find("Player").GetComponent<CharacterHealth>().Health;
@@ -31,7 +37,8 @@ public class MatchTests : Play
     [Fact]
     public void LastEnemyFinishesTheMatchAndPaysOut()
     {
-        Run("wait 3", "send GameManager loadSmalMap 2", "wait 3.1", "send GamePlayManager addKilled");
+        StartMatch(2);
+        Run("send GamePlayManager addKilled");
         Assert.Equal("111", Text("Killed1") + Text("KilledText") + Text("PlayerKilled"));
         Assert.Equal("1", Text("EnemiesAlive"));
         Assert.Null(Find("PanelFinish"));
@@ -49,7 +56,7 @@ public class MatchTests : Play
     [Fact]
     public void PauseAndTipsAndTheEnergyBar()
     {
-        Run("wait 3", "send GameManager loadSmalMap 1", "wait 3.1");
+        StartMatch(1);
         Assert.Contains("Android: YuanSheng1", Log("send GamePlayManager PauseGame"));
         Assert.Equal(0.01f, Time.timeScale);
         Run("send GamePlayManager Next");
@@ -68,7 +75,8 @@ public class MatchTests : Play
     [Fact]
     public void GunUnlocksByVideoAndStaysUnlocked()
     {
-        Run("wait 3", "send GameManager loadSmalMap 1", "wait 3.1", "click LockGunBtn", "wait 0.1");
+        StartMatch(1);
+        Run("click LockGunBtn", "wait 0.1");
         Assert.Null(Find("LockGunBtn"));
         Run("send LoadScene LoadButton Demo", "wait 3.1");
         Assert.NotNull(Find("GamePlayManager"));
@@ -78,7 +86,8 @@ public class MatchTests : Play
     [Fact]
     public void HealthFromVideoMedKitCallbacksAndTheDeathZone()
     {
-        Run("wait 3", "send GameManager loadSmalMap 1", "wait 3.1", "send GamePlayManager AddHealth", "wait 0.1");
+        StartMatch(1);
+        Run("send GamePlayManager AddHealth", "wait 0.1");
         Assert.Equal(500, Health());
         Run("touch MedKit DeathZone");
         Assert.NotNull(Find("MedKit"));
@@ -99,7 +108,7 @@ public class MatchTests : Play
     [Fact]
     public void MinimapFollowsThePlayerOrShowsTheBigMap()
     {
-        Run("wait 3", "send GameManager loadSmalMap 1", "wait 3.1");
+        StartMatch(1);
         Assert.Equal(new Vector3(10, 100, 20), Camera());
         Run("key Alpha1", "wait 0.1");
         Assert.Equal(new Vector3(0, 300, 0), Camera());
