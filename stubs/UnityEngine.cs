@@ -144,8 +144,7 @@ namespace UnityEngine
 
         static void Wake(Component component)
         {
-            var behaviour = component as MonoBehaviour;
-            if (behaviour != null && !behaviour.awoken)
+            if (component is MonoBehaviour behaviour && !behaviour.awoken)
             {
                 behaviour.awoken = true;
                 Engine.Send(behaviour, "Awake", null);
