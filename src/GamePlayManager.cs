@@ -149,8 +149,8 @@ public class GamePlayManager : MonoBehaviour
     public void GameIsFinish()
     {
         Debug.Log("GameIsFinish");
-        // Ends the match when no enemies remain or when isFineshed is already true.
-        if (numberOfEnemies <= 0 || isFineshed == true)
+        // Ends the match once, when no enemies remain and it has not finished yet.
+        if (numberOfEnemies <= 0 && isFineshed == false)
         {
             input.SetActive(false);
             finishPanel.SetActive(true);

@@ -48,6 +48,7 @@ public class MatchTests : Play
         Assert.NotNull(Find("PanelFinish"));
         Assert.Equal("10", Text("FinishCoins"));
         Assert.Equal("100", Text("FinishScore"));
+        Assert.DoesNotContain("Android: YuanSheng2", Log("send GamePlayManager EnemiesDeath"));
         Run("send LoadScene LoadButton Menu", "wait 3.1");
         Assert.Equal("110", Text("CoinsText"));
         Assert.Equal("100", Text("ScoreText"));
