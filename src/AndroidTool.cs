@@ -11,10 +11,10 @@ public class AndroidTool : MonoBehaviour
     static AndroidTool _single;
 
     private static string objName = "AndroidObj";
-    private static string gameVideo1 = "GameVideo1";
-    private static string gameVideo2 = "YuanSheng1";
-    private static string gameVideo3 = "YuanSheng2";
-    private static string gameVideo4 = "KaiPing";
+    private static string videoAdMethod = "GameVideo1";
+    private static string nativeAdMethod = "YuanSheng1";
+    private static string interstitialAdMethod = "YuanSheng2";
+    private static string splashAdMethod = "KaiPing";
 
 
     AndroidJavaClass jc;
@@ -54,33 +54,33 @@ public class AndroidTool : MonoBehaviour
     public void CallAdEvent(AndroidToolEnum type, AdCallBack callBack)
     {
         actions[(int)type] = callBack;
-        Ad1Func(type);
+        PlayVideoAd(type);
     }
 
 
-    void Ad1Func(AndroidToolEnum i = AndroidToolEnum.None)
+    void PlayVideoAd(AndroidToolEnum type = AndroidToolEnum.None)
     {
-        int iType = (int)i;
-        Debug.Log(string.Format("视频广告{0}", i));
-        jo.Call(gameVideo1, iType.ToString());
+        int iType = (int)type;
+        Debug.Log(string.Format("视频广告{0}", type));
+        jo.Call(videoAdMethod, iType.ToString());
     }
     
-    public void Ad2Func()
+    public void ShowNativeAd()
     {
-        Debug.Log(string.Format("原生1"));
-        jo.Call(gameVideo2);
+        Debug.Log("原生1");
+        jo.Call(nativeAdMethod);
     }
     
-    public void Ad3Func()
+    public void ShowInterstitialAd()
     {
-        Debug.Log(string.Format("原生2"));
-        jo.Call(gameVideo3);
+        Debug.Log("原生2");
+        jo.Call(interstitialAdMethod);
     }
     
-    public void Ad4Func()
+    public void ShowSplashAd()
     {
-        Debug.Log(string.Format("开屏"));
-        jo.Call(gameVideo4);
+        Debug.Log("开屏");
+        jo.Call(splashAdMethod);
     }
 
     /// <summary>

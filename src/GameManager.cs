@@ -10,7 +10,7 @@ public class GameManager : MonoBehaviour
 
     void Start()
     {
-        AndroidTool.single.Ad4Func();
+        AndroidTool.single.ShowSplashAd();
         Instance = this;
         loadScene = FindObjectOfType<LoadScene>();
         // "first" reads 0 only before any save. The field defaults (coins 100) are stored then,

@@ -83,7 +83,7 @@ public class GamePlayManager : MonoBehaviour
     public void XsTipsBig()
     {
         TipsBig.SetActive(true);
-        AndroidTool.single.Ad2Func();
+        AndroidTool.single.ShowNativeAd();
     }
 
     bool IsAddEnery = false;
@@ -154,7 +154,7 @@ public class GamePlayManager : MonoBehaviour
         {
             input.SetActive(false);
             finishPanel.SetActive(true);
-            AndroidTool.single.Ad3Func();
+            AndroidTool.single.ShowInterstitialAd();
             GetCoins();
 
             isFineshed = true;
@@ -188,7 +188,7 @@ public class GamePlayManager : MonoBehaviour
 
     public void PauseGame()
     {
-        AndroidTool.single.Ad2Func();
+        AndroidTool.single.ShowNativeAd();
         // A timeScale of 0.01 slows play almost to a stop instead of freezing it. Next restores 1.
         Time.timeScale = .01f;
     }
@@ -217,6 +217,6 @@ public class GamePlayManager : MonoBehaviour
 
     public void ButtonShowChapin()
     {
-        AndroidTool.single.Ad3Func();
+        AndroidTool.single.ShowInterstitialAd();
     }
 }

@@ -125,7 +125,7 @@ public class ItemsShop : MonoBehaviour
 
     public void towBtn()
     {
-        AndroidTool.single.Ad3Func();
+        AndroidTool.single.ShowInterstitialAd();
         purshaseButton.SetActive(false);
         selelectButton.SetActive(false);
     }
