@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class Strategy : MonoBehaviour
 {
-    public static Strategy _Inatance;
+    public static Strategy _Instance;
     public GameObject PayPage;
     public RewardManager rewardManager;
     [Header("奖励界面")]
@@ -22,7 +22,7 @@ public class Strategy : MonoBehaviour
     // Start is called before the first frame update
     private void Awake()
     {
-        _Inatance = this;
+        _Instance = this;
     }
     void Start()
     {
@@ -81,7 +81,7 @@ public class Strategy : MonoBehaviour
     }
     public void FreeCoin()
     {
-        AndroidTool.single.CallAdEvent(AndroidToolEnum.AddCoins,()=> { FreeCoinSuccess(); });
+        AndroidTool.single.CallAdEvent(AndroidToolEnum.AddCoins, FreeCoinSuccess);
     }
     public void FreeCoinSuccess()
     {

@@ -87,7 +87,7 @@ public class UIData : MonoBehaviour
     {
         PlayerPrefs.SetInt("Character_2", 1);
         PlayerPrefs.SetInt("SM_Chr_Attach_2", 1);
-        Strategy._Inatance.CallPay();
+        Strategy._Instance.CallPay();
         GameObject.Find("PanelCharacterCloats").GetComponent<ItemsShop>().PayHuawei();
         GameObject.Find("PanelItems").GetComponent<ItemsShop>().PayHuawei();
     }
@@ -106,17 +106,17 @@ public class UIData : MonoBehaviour
                 VideoType = "";
                 break;
             case "3":
-                Strategy._Inatance.CallVideoSkin3();
+                Strategy._Instance.CallVideoSkin3();
                 VideoType = "";
                 break;
             case "6":
-                Strategy._Inatance.CallVideoSkin6();
+                Strategy._Instance.CallVideoSkin6();
                 VideoType = "";
                 break;
             case "8":
                 //添加金币
                 Addmoney(100);
-                Strategy._Inatance.FreeNoCion.SetActive(false);
+                Strategy._Instance.FreeNoCion.SetActive(false);
                 VideoType = "";
                 break;
             case "9":

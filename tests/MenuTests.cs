@@ -71,7 +71,7 @@ public class MenuTests : Play
         Assert.Null(Find("PayPage"));
         Run("click VideoSkinBtn6");
         Assert.Equal(1, PlayerPrefs.GetInt("Character_6"));
-        Strategy._Inatance.CallPay();
+        Strategy._Instance.CallPay();
         Assert.Equal(1, PlayerPrefs.GetInt("Character_2"));
         Assert.NotNull(Find("VideoSkinBtn3"));
         Run("wait 0.1");
