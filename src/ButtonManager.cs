@@ -32,10 +32,10 @@ public class ButtonManager : MonoBehaviour
     /// Shows the price passed in. ItemsShop passes it before resetting that item's price to 300, so
     /// later calls show 300.
     /// </summary>
-    public void Initialsebutton(int thisptice, string thisname, int thisposition)
+    public void InitialiseButton(int thisprice, string thisname, int thisposition)
     {
         position = thisposition;
-        price.text = thisptice + "";
+        price.text = thisprice + "";
         name = thisname;
     }
 

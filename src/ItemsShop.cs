@@ -38,7 +38,7 @@ public class ItemsShop : MonoBehaviour
     {
         for (int i = 0; i < items.Length; i++)
         {
-            buttonManager[i].Initialsebutton(items[i].price, items[i].name, i);
+            buttonManager[i].InitialiseButton(items[i].price, items[i].name, i);
             // Set after the button label, so purchases are checked and charged at 300, not the
             // inspector price.
             items[i].price = 300;
@@ -86,7 +86,7 @@ public class ItemsShop : MonoBehaviour
         PanelReward.SetActive(true);
         // The reward sprite is looked up by the 1-based item number. For example, index 2 loads
         // "chara/3".
-        rewardManager.SetPurshase((itemSelected + 1).ToString(), "获得新商品");
+        rewardManager.SetPurchase((itemSelected + 1).ToString(), "获得新商品");
         SelectItem(itemSelected, selected);
         RefreshPrice();
     }
@@ -112,7 +112,7 @@ public class ItemsShop : MonoBehaviour
         PlayerPrefs.SetInt("SM_Chr_Attach_" + (itemSelected + 1), 1);  //这个项是开放主角角色
         PanelReward.SetActive(true);
         // Unlike UnlockSkinSuccess, the reward sprite here is looked up by item name.
-        rewardManager.SetPurshase(items[itemSelected].name, "获得新商品");
+        rewardManager.SetPurchase(items[itemSelected].name, "获得新商品");
         SelectItem(itemSelected, selected);
         RefreshPrice();
     }
@@ -141,9 +141,9 @@ public class ItemsShop : MonoBehaviour
     }
 
     //选择界面
-    public void SelectItem(int i, Image xx)
+    public void SelectItem(int i, Image image)
     {
-        selected = xx;
+        selected = image;
         itemSelected = i;
         // The preview material changes even for items not yet owned.
         items[0].character.GetComponent<SkinnedMeshRenderer>().material = colorMat[i];

@@ -6,14 +6,13 @@ public class RewardManager : MonoBehaviour
     public Image image;
     public Text text;
 
-    public void SetPurshase(string purshaseimage,string purshasetext)
+    public void SetPurchase(string purchaseimage,string purchasetext)
     {
         // Loads from the Resources "chara" folder. A missing sprite gives null and clears the
         // image.
-        Sprite image1 = Resources.Load<Sprite>("chara/" + purshaseimage);
+        image.sprite = Resources.Load<Sprite>("chara/" + purchaseimage);
 
-        image.sprite = image1;
-        text.text = purshasetext;
-        Debug.Log(purshaseimage);
+        text.text = purchasetext;
+        Debug.Log(purchaseimage);
     }
 }

@@ -52,7 +52,7 @@ public class Strategy : MonoBehaviour
         PlayerPrefs.SetInt("Character_2", 1);
         PlayerPrefs.SetInt("SM_Chr_Attach_2", 1);
         PanelReward.SetActive(true);
-        rewardManager.SetPurshase("Character_2","获得新商品");
+        rewardManager.SetPurchase("Character_2","获得新商品");
         PayPage.SetActive(false);
     }
     public void VideoSkin3()
@@ -64,7 +64,7 @@ public class Strategy : MonoBehaviour
         PlayerPrefs.SetInt("Character_3", 1);
         PlayerPrefs.SetInt("SM_Chr_Attach_3", 1);
         PanelReward.SetActive(true);
-        rewardManager.SetPurshase("Character_3", "获得新商品");
+        rewardManager.SetPurchase("Character_3", "获得新商品");
         PayPage.SetActive(false);
     }
     public void VideoSkin6()
@@ -76,7 +76,7 @@ public class Strategy : MonoBehaviour
         PlayerPrefs.SetInt("Character_6", 1);
         PlayerPrefs.SetInt("SM_Chr_Attach_6", 1);
         PanelReward.SetActive(true);
-        rewardManager.SetPurshase("Character_6", "获得新商品");
+        rewardManager.SetPurchase("Character_6", "获得新商品");
         PayPage.SetActive(false);
     }
     public void FreeCoin()
