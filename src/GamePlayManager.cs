@@ -86,9 +86,9 @@ public class GamePlayManager : MonoBehaviour
         AndroidTool.single.ShowNativeAd();
     }
 
-    bool IsAddEnery = false;
-    float xtime = 0;
-    int Num = 0;
+    bool IsAddEnergy = false;
+    float energyTime = 0;
+    int energySteps = 0;
 
 
 
@@ -99,20 +99,20 @@ public class GamePlayManager : MonoBehaviour
     /// </summary>
     private void FixedUpdate()
     {
-        if (IsAddEnery)
+        if (IsAddEnergy)
         {
-            xtime += Time.deltaTime;
-            if (xtime >= 1)
+            energyTime += Time.deltaTime;
+            if (energyTime >= 1)
             {
                 EnergyBar.value += 0.25f;
-                xtime = 0;
-                Num++;
+                energyTime = 0;
+                energySteps++;
                 AllTime += 5;
             }
-            if (Num >= 3)
+            if (energySteps >= 3)
             {
-                IsAddEnery = false;
-                Num = 0;
+                IsAddEnergy = false;
+                energySteps = 0;
             }
         }
     }
@@ -125,7 +125,7 @@ public class GamePlayManager : MonoBehaviour
         BtnTime = 3;
         EnergyBar.value = 0.25f;
         AllTime = 5;
-        IsAddEnery = true;
+        IsAddEnergy = true;
     }
 
     public void addKilled()
@@ -168,8 +168,8 @@ public class GamePlayManager : MonoBehaviour
     /// </summary>
     public void GetCoins()
     {
-        int _score = PlayerPrefs.GetInt("score");
-        int _coins = PlayerPrefs.GetInt("coins");
+        int savedScore = PlayerPrefs.GetInt("score");
+        int savedCoins = PlayerPrefs.GetInt("coins");
 
         coins = Killed * 10;
         score = Killed * 100;
@@ -177,8 +177,8 @@ public class GamePlayManager : MonoBehaviour
         coinstext.text = coins + "";
         scoretext.text = score + "";
 
-        coins += _coins;
-        score += _score;
+        coins += savedCoins;
+        score += savedScore;
 
         PlayerPrefs.SetInt("coins", coins);
         PlayerPrefs.SetInt("score", score);
