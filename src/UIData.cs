@@ -52,10 +52,9 @@ public class UIData : MonoBehaviour
     }
     public static bool isNewDay()
     {
-        if (!PlayerPrefs.GetString("AllDay").Contains(DateTime.Now.ToLongDateString().ToString()))
+        if (!PlayerPrefs.GetString("AllDay").Contains(DateTime.Now.ToLongDateString()))
         {
-            string TimeData = PlayerPrefs.GetString("AllDay");
-            PlayerPrefs.SetString("AllDay", TimeData + "/" + DateTime.Now.ToLongDateString().ToString());
+            PlayerPrefs.SetString("AllDay", PlayerPrefs.GetString("AllDay") + "/" + DateTime.Now.ToLongDateString());
 
             return true;
         }
